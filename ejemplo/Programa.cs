@@ -1,6 +1,7 @@
 // The host's part of the engine: builds each level's objects in code and runs frames from typed
 // input, a line a step: seconds [tilt] [keys] [x,y]. After each step it prints what the screen shows.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 
@@ -37,7 +38,7 @@ public static class Programa {
 			return;
 		}
 		Input.acceleration = new Vector3(p.Length > 1 ? float.Parse(p[1]) : 0, 0, 0);
-		Input.keys = p.Length > 2 && p[2] != "-" ? p[2].Split(',').Select(Enum.Parse<KeyCode>).ToHashSet() : new();
+		Input.keys = p.Length > 2 && p[2] != "-" ? p[2].Split(',').Select(Enum.Parse<KeyCode>).ToHashSet() : new HashSet<KeyCode>();
 		float[] punto = p.Length > 3 && p[3] != "-" ? p[3].Split(',').Select(float.Parse).ToArray() : null;
 		Engine.touch = punto == null ? null : new Vector3(punto[0], punto[1], 0);
 		for (int i = (int)Math.Round(float.Parse(p[0]) * 60); i > 0 && !Engine.quit; i--) {

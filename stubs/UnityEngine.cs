@@ -94,7 +94,7 @@ namespace UnityEngine {
 	public class GameObject : Object {
 		public Transform transform = new Transform();
 		public List<Component> components = new List<Component>();
-		public float? dies;
+		internal float? dies;
 		public GameObject gameObject => this;
 
 		public GameObject(string name) {
@@ -111,10 +111,10 @@ namespace UnityEngine {
 
 	public class Component : Object {
 		public GameObject gameObject;
-		public bool started;
+		internal bool started;
 		public Transform transform => this.gameObject.transform;
 
-		public Component Copy(GameObject owner) {
+		internal Component Copy(GameObject owner) {
 			Component c = (Component)this.MemberwiseClone();
 			c.gameObject = owner;
 			c.started = false;
@@ -246,8 +246,8 @@ namespace UnityEngine {
 		public static string next;
 		public static bool quit;
 		public static int frame;
-		internal static List<(MonoBehaviour script, IEnumerator routine, int frame)> routines = new();
-		private static HashSet<(Collider, Collider)> contacts = new();
+		internal static List<(MonoBehaviour script, IEnumerator routine, int frame)> routines = new List<(MonoBehaviour, IEnumerator, int)>();
+		private static HashSet<(Collider, Collider)> contacts = new HashSet<(Collider, Collider)>();
 		private static HashSet<string> errors = new HashSet<string>();
 
 		public static void Load(string level) {
