@@ -21,7 +21,7 @@ public class conectarp4 : MonoBehaviour {
 	}
 	
 	public void Start() {
-		// Fetches the record once at startup; OnGUI reads the arrays before the request completes.
+		// Fetches the record once at startup; OnGUI draws it once the request has completed.
 		this.StartCoroutine_Auto(this.resultado());
 	}
 	
@@ -41,23 +41,23 @@ public class conectarp4 : MonoBehaviour {
 		this.segundos_redondos = (int)Time.time;
 		// Centesimas are cut from the text of Time.time just past the decimal point, whose
 		// position depends on the digit count of the whole seconds. For example, 12.345 has two
-		// digits, so Substring(3, 2) gives "34". This assumes a '.' separator and at least two
-		// decimals.
+		// digits, so Substring(3, 2) gives "34". Seven fixed decimals keep two digits past the
+		// separator.
 		if (((string)this.segundos_redondos.ToString()).Length == 1)
 		{
-			this.centesimas = ((string)Time.time.ToString()).Substring(2, 2);
+			this.centesimas = ((string)Time.time.ToString("F7")).Substring(2, 2);
 		}
 		if (((string)this.segundos_redondos.ToString()).Length == 2)
 		{
-			this.centesimas = ((string)Time.time.ToString()).Substring(3, 2);
+			this.centesimas = ((string)Time.time.ToString("F7")).Substring(3, 2);
 		}
 		if (((string)this.segundos_redondos.ToString()).Length == 3)
 		{
-			this.centesimas = ((string)Time.time.ToString()).Substring(4, 2);
+			this.centesimas = ((string)Time.time.ToString("F7")).Substring(4, 2);
 		}
 		if (((string)this.segundos_redondos.ToString()).Length == 4)
 		{
-			this.centesimas = ((string)Time.time.ToString()).Substring(5, 2);
+			this.centesimas = ((string)Time.time.ToString("F7")).Substring(5, 2);
 		}
 	}
 	
@@ -65,8 +65,11 @@ public class conectarp4 : MonoBehaviour {
 		GUI.Box(new Rect(10, 140, 150, 20), "Pista 1", this.estilo);
 		GUI.Box(new Rect(10, 160, 150, 20), "Record", this.estilo);
 		// Index 1 is the text after the first '¬' separator; mensajetime below uses the first '*'.
-		GUI.Box(new Rect(10, 180, 150, 20), this.mensajename[1].ToString(), this.estilo);
-		GUI.Box(new Rect(10, 200, 150, 20), this.mensajetime[1].ToString(), this.estilo);
+		if (this.mensajename != null)
+		{
+			GUI.Box(new Rect(10, 180, 150, 20), this.mensajename[1].ToString(), this.estilo);
+			GUI.Box(new Rect(10, 200, 150, 20), this.mensajetime[1].ToString(), this.estilo);
+		}
 		GUI.Box(new Rect(10, 230, 150, 20), "Tu tiempo:", this.estilo);
 		GUI.Box(new Rect(10, 250, 150, 20), RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(this.minutos, ":"), this.segundos_string), ":"), this.centesimas), this.estilo);
 	}

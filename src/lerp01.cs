@@ -9,13 +9,14 @@ public class lerp01 : MonoBehaviour {
 	public Transform startMarker;
 	public Transform endMarker;
 	public float speed;
+	private float startTime;
 	public void Start() {
+		this.startTime = Time.time;
 	}
 	
 	public void Update() {
-		// The third argument is a fraction between the markers, clamped to 0..1, not a speed; a
-		// constant value leaves the object fixed.
-		this.transform.position = Vector3.Lerp(this.startMarker.position, this.endMarker.position, this.speed);
+		// The object goes from startMarker to endMarker, speed of the way each second since Start.
+		this.transform.position = Vector3.Lerp(this.startMarker.position, this.endMarker.position, (Time.time - this.startTime) * this.speed);
 	}
 	
 	public void Main() {

@@ -71,19 +71,18 @@ public class moverse_pista3 : MonoBehaviour {
 		}
 		else
 		{
-			// Crashes on pista4 to pista6 respawn and stop the car even when the trigger is a
-			// puddle. The puddle division below then acts on 0.
-			if (Application.loadedLevelName == "pista4")
+			// Crashes on pista4 to pista6 respawn and stop the car; a puddle only slows it.
+			if (Application.loadedLevelName == "pista4" && collision.gameObject.name != "charco_colision")
 			{
 				this.gameObject.transform.position = new Vector3(7.7f, 0.8f, -2.2f);
 				this.velocidad = 0;
 			}
-			if (Application.loadedLevelName == "pista5")
+			if (Application.loadedLevelName == "pista5" && collision.gameObject.name != "charco_colision")
 			{
 				this.gameObject.transform.position = new Vector3(1, -8.5f, -4);
 				this.velocidad = 0;
 			}
-			if (Application.loadedLevelName == "pista6")
+			if (Application.loadedLevelName == "pista6" && collision.gameObject.name != "charco_colision")
 			{
 				this.gameObject.transform.position = new Vector3(20, -4.5f, -1.5f);
 				this.velocidad = 0;

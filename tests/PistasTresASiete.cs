@@ -48,19 +48,20 @@ public class PistasTresASiete : Prueba {
 	public void ChoquesVuelvenALaSalidaYElCharcoFrena() {
 		foreach (string pista in new[] { "pista4", "pista5", "pista6", "pista7" }) {
 			Programa.Iniciar(pista);
+			// Un charco también en el origen; en pista7 se pisa el suyo, que va primero.
+			new GameObject("charco_colision").AddComponent<Collider>();
 			string salida = this.Donde("carro");
 			moverse_pista3 motor = this.Script<moverse_pista3>("carro");
 			motor.velocidad = -5;
 			this.Chocar("obstaculo");
 			Assert.Equal(salida, this.Donde("carro"));
 			Assert.Equal(0, motor.velocidad);
+			motor.velocidad = -9;
+			this.Chocar("charco_colision");
+			Assert.Equal(-3, motor.velocidad, 3);
+			this.Objeto("carro").transform.position = new Vector3(0, 100, 0);
+			Engine.Frame();
+			Assert.Equal(-9, motor.velocidad, 3);
 		}
-		moverse_pista3 enCharco = this.Script<moverse_pista3>("carro");
-		enCharco.velocidad = -9;
-		this.Chocar("charco_colision");
-		Assert.Equal(-3, enCharco.velocidad, 3);
-		this.Objeto("carro").transform.position = new Vector3(0, 100, 0);
-		Engine.Frame();
-		Assert.Equal(-9, enCharco.velocidad, 3);
 	}
 }

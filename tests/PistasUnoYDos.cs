@@ -46,12 +46,12 @@ public class PistasUnoYDos : Prueba {
 	}
 
 	[Fact]
-	public void LerpQuedaEntreLasMarcasYLasSigue() {
+	public void LerpVaDeUnaMarcaALaOtraYLasSigue() {
 		Programa.Iniciar("pista1");
 		Programa.Paso("1");
-		Assert.Equal("(-2.50, 65.00, 3.25)", this.Donde("medio"));
+		Assert.Equal("(-2.54, 64.08, 3.26)", this.Donde("medio"));
 		this.Objeto("destino").transform.position = new Vector3(15, 210, 4);
-		Programa.Paso("1");
-		Assert.Equal("(5.00, 115.00, 4.00)", this.Donde("medio"));
+		Programa.Paso("1.1");
+		Assert.Equal("(15.00, 210.00, 4.00)", this.Donde("medio"));
 	}
 }

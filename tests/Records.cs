@@ -38,9 +38,11 @@ public class Records : Prueba {
 		Programa.Iniciar("pista1", url);
 		this.Esperar(() => this.salida.ToString().Contains("ERROR: "));
 		Programa.Paso("1");
-		Assert.Contains("conectarp4: NullReferenceException", this.salida.ToString());
+		Time.deltaTime = 0;
+		Time.time = 65;
+		Engine.Frame();
 		Assert.Matches("ERROR: .*refused", this.salida.ToString());
-		Assert.Equal(new[] { "Pista 1", "Record" }, Engine.gui);
-		Assert.True(Time.time > 1);
+		Assert.DoesNotContain("Exception", this.salida.ToString());
+		Assert.Equal(new[] { "Pista 1", "Record", "Tu tiempo:", "1:05:00" }, Engine.gui);
 	}
 }
