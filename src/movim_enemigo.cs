@@ -20,23 +20,12 @@ public class movim_enemigo : MonoBehaviour {
 			Debug.Log("el enemigo ha chocado con el destino");
 			// When an enemy reaches the goal, it is moved to this fixed x,z while keeping its y.
 			// Each axis is set by copying the Vector3, because transform.position returns a copy.
-			float x = 2.237782f;
-			float z;
 			Vector3 position = this.gameObject.transform.position;
-			Vector3 vector3 = position;
-			float x2 = x;
-			position = vector3;
-			position.x = x2;
-			Vector3 vector2 = position;
-			this.gameObject.transform.position = vector2;
-			z = -1.518417f;
+			position.x = 2.237782f;
+			this.gameObject.transform.position = position;
 			position = this.gameObject.transform.position;
-			Vector3 vector4 = position;
-			float z2 = z;
-			position = vector4;
-			position.z = z2;
-			Vector3 vector5 = position;
-			this.gameObject.transform.position = vector5;
+			position.z = -1.518417f;
+			this.gameObject.transform.position = position;
 		}
 	}
 	
