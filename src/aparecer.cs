@@ -31,8 +31,7 @@ public class aparecer : MonoBehaviour {
 				this.carriles = 2.5f;
 			}
 			// Enemies appear 20 units beyond the player along y, in lane x = -1 or x = 2.5.
-			object gameObject = (object)UnityEngine.Object.Instantiate(this.enemigo, new Vector3(RuntimeServices.UnboxSingle(this.carriles), this.mi_personaje.transform.position.y + 20, 2.5f), this.transform.rotation);
-			this.enemigo_girado = (GameObject)gameObject;
+			this.enemigo_girado = (GameObject)UnityEngine.Object.Instantiate(this.enemigo, new Vector3(RuntimeServices.UnboxSingle(this.carriles), this.mi_personaje.transform.position.y + 20, 2.5f), this.transform.rotation);
 			this.enemigo_girado.gameObject.transform.Rotate(new Vector3(90, 180, 0));
 			this.tiempo = (int)Time.time;
 		}

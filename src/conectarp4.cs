@@ -30,7 +30,7 @@ public class conectarp4 : MonoBehaviour {
 		// Seconds within the minute, e.g. 75.3 s gives minutos 1 and segundos 15.
 		this.segundos = (int)(Time.time - this.minutos * 60);
 		// Zero-pads single digits so 1:05 is shown rather than 1:5.
-		if (((string)this.segundos.ToString()).Length == 1)
+		if (this.segundos.ToString().Length == 1)
 		{
 			this.segundos_string = RuntimeServices.op_Addition("0", this.segundos.ToString());
 		}
@@ -43,21 +43,21 @@ public class conectarp4 : MonoBehaviour {
 		// position depends on the digit count of the whole seconds. For example, 12.345 has two
 		// digits, so Substring(3, 2) gives "34". Seven fixed decimals keep two digits past the
 		// separator.
-		if (((string)this.segundos_redondos.ToString()).Length == 1)
+		if (this.segundos_redondos.ToString().Length == 1)
 		{
-			this.centesimas = ((string)Time.time.ToString("F7")).Substring(2, 2);
+			this.centesimas = Time.time.ToString("F7").Substring(2, 2);
 		}
-		if (((string)this.segundos_redondos.ToString()).Length == 2)
+		if (this.segundos_redondos.ToString().Length == 2)
 		{
-			this.centesimas = ((string)Time.time.ToString("F7")).Substring(3, 2);
+			this.centesimas = Time.time.ToString("F7").Substring(3, 2);
 		}
-		if (((string)this.segundos_redondos.ToString()).Length == 3)
+		if (this.segundos_redondos.ToString().Length == 3)
 		{
-			this.centesimas = ((string)Time.time.ToString("F7")).Substring(4, 2);
+			this.centesimas = Time.time.ToString("F7").Substring(4, 2);
 		}
-		if (((string)this.segundos_redondos.ToString()).Length == 4)
+		if (this.segundos_redondos.ToString().Length == 4)
 		{
-			this.centesimas = ((string)Time.time.ToString("F7")).Substring(5, 2);
+			this.centesimas = Time.time.ToString("F7").Substring(5, 2);
 		}
 	}
 	
